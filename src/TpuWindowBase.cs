@@ -16,9 +16,14 @@ namespace DRAVEVIO.Robotics.Paint.TPU
 			get { return TPU.Controller.GetController(); }
 		}
 
+		private ResourceManager m_Resources;
+
 		protected string GetString(string key)
 		{
-			return new ResourceManager(GetType()).GetString(key);
+			if (m_Resources == null) {
+				m_Resources = new ResourceManager(GetType());
+			}
+			return m_Resources.GetString(key);
 		}
 
 		protected virtual void TpuActivate()
