@@ -51,7 +51,8 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Screens.EPS
 
     private void UpdateStatusCallback(object state)
     {
-      // The lock keeps one poll and its timer rescheduling from overlapping another.
+      // The lock keeps one poll and its timer rescheduling from overlapping another, and from
+      // running before the timer is stored or while it is disposed.
       lock (_lockObject) {
         try {
           UnitStatus[] unitStatus = Controller.EPS.GetStatus();
@@ -109,7 +110,9 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Screens.EPS
 				}
 				// Due time 0 polls at once; the Infinite period makes it one-shot, re-armed by the
 				// callback.
-				_timer = new Timer(UpdateStatusCallback, null, 0, Timeout.Infinite);
+				lock (_lockObject) {
+					_timer = new Timer(UpdateStatusCallback, null, 0, Timeout.Infinite);
+				}
 			}
 			catch (Exception exc) {
 				Log.Exception(exc);
@@ -123,8 +126,10 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Screens.EPS
 			if (_timer == null) {
 				return;
 			}
-			_timer.Dispose();
-			_timer = null;
+			lock (_lockObject) {
+				_timer.Dispose();
+				_timer = null;
+			}
 		}
 
 		public override void OnTpuCommand(TpuShortcutBar.TpuShortcut sender)
