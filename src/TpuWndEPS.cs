@@ -177,52 +177,66 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Screens.EPS
 					_prev_user = Controller.UAS.User;
 					_prev_pass = Controller.UAS.Password;
 
+					// The masterships held are recorded so that they can be taken back if the logoff fails.
+					bool rapidIsMaster = Controller.Rapid.IsMaster;
+					bool configIsMaster = Controller.Configuration.IsMaster;
+
 					//Release Masterships for logon
 					ReleaseMasters();
 
 					// logoff previous user
 					if (Controller.UAS.LogoffUser() != 294912u) {
-						// If the current user cannot be logged off, nothing further is attempted
-						// and the previous user stays logged on.
+						// If the current user cannot be logged off, the masterships are taken back,
+						// nothing further is attempted and the previous user stays logged on.
+						if (rapidIsMaster) {
+							Controller.Rapid.RequestMaster();
+						}
+						if (configIsMaster) {
+							Controller.Configuration.RequestMaster();
+						}
 						return;
 					}
 
-					// Log on new user !!
-					if (Environment.OSVersion.Platform != PlatformID.Win32NT && !Controller.Host.StartsWith("127.0.0.1")) {
-						rrc = Controller.UAS.LogonAsRemote(popup.User, popup.Password);
-					} else {
-						rrc = Controller.UAS.LogonAsLocal(popup.User, popup.Password);
-					}
-					TpuShowRobReturnCode(rrc);
+					// The finally block logs the previous user back on even when a controller call
+					// below throws.
+					try {
+						// Log on new user !!
+						if (Environment.OSVersion.Platform != PlatformID.Win32NT && !Controller.Host.StartsWith("127.0.0.1")) {
+							rrc = Controller.UAS.LogonAsRemote(popup.User, popup.Password);
+						} else {
+							rrc = Controller.UAS.LogonAsLocal(popup.User, popup.Password);
+						}
+						TpuShowRobReturnCode(rrc);
 
-					// Masterships are taken again under the new user, because the activation is
-					// made under that user's rights.
-					if (!RequestMasters()) {
-						return;
-					}
+						// Masterships are taken again under the new user, because the activation is
+						// made under that user's rights.
+						if (!RequestMasters()) {
+							return;
+						}
 
-					// Activate !!
-					rrc = Controller.EPS.Activate(popup.State.ID, int.Parse(popup.PIN));
-					TpuShowRobReturnCode(rrc);
+						// Activate !!
+						rrc = Controller.EPS.Activate(popup.State.ID, int.Parse(popup.PIN));
+						TpuShowRobReturnCode(rrc);
+					} finally {
+						//Release Masterships for logoff
+						ReleaseMasters();
 
-					//Release Masterships for logoff
-					ReleaseMasters();
+						// Logoff new user !!
+						Controller.UAS.LogoffUser();
 
-					// Logoff new user !!
-					Controller.UAS.LogoffUser();
+						// Log on previous user
+						uint rrcUser = 0u;
+						if (Environment.OSVersion.Platform != PlatformID.Win32NT && !Controller.Host.StartsWith("127.0.0.1")) {
+							rrcUser = Controller.UAS.LogonAsRemote(_prev_user, _prev_pass);
+						} else {
+							rrcUser = Controller.UAS.LogonAsLocal(_prev_user, _prev_pass);
+						}
+						TpuShowRobReturnCode(rrcUser); 
 
-					// Log on previous user
-					uint rrcUser = 0u;
-					if (Environment.OSVersion.Platform != PlatformID.Win32NT && !Controller.Host.StartsWith("127.0.0.1")) {
-						rrcUser = Controller.UAS.LogonAsRemote(_prev_user, _prev_pass);
-					} else {
-						rrcUser = Controller.UAS.LogonAsLocal(_prev_user, _prev_pass);
-					}
-					TpuShowRobReturnCode(rrcUser); 
-
-					// In Auto mode, RAPID mastership is taken back after the user swap.
-					if (((Controller.Mode & RobotMode.Auto) != 0) && (!Controller.Rapid.IsMaster)) {
-						Controller.Rapid.RequestMaster();
+						// In Auto mode, RAPID mastership is taken back after the user swap.
+						if (((Controller.Mode & RobotMode.Auto) != 0) && (!Controller.Rapid.IsMaster)) {
+							Controller.Rapid.RequestMaster();
+						}
 					}
 
 					// Show message !!

@@ -200,13 +200,19 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Tests
 		}
 
 		[Theory]
-		[InlineData("b", "0012", "Activation succeeded.")]
-		[InlineData("wrong", "0012", "Activation failed.")]
-		[InlineData("b", "0013", "Activation failed.")]
-		public void ActivationRunsAsTheChosenUserAndLogsThePreviousOneBackOn(string password, string pin, string message)
+		[InlineData("b", "0012", false, "Activation succeeded.")]
+		[InlineData("wrong", "0012", false, "Activation failed.")]
+		[InlineData("b", "0013", false, "Activation failed.")]
+		[InlineData("b", "0012", true, "")]
+		public void ActivationRunsAsTheChosenUserAndLogsThePreviousOneBackOn(string password, string pin, bool fault, string message)
 		{
 			Start();
-			Activate(password, pin);
+			TpuPopupUnlock popup = Unlock(password, pin);
+			if (fault) {
+				// The controller fails the activation call with an exception.
+				typeof(EPSManager).GetField("m_Units", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m_Controller.EPS, null);
+			}
+			Click(Field<Control>(popup, "btnOK"));
 			Assert.Equal(message, Message);
 			Assert.Equal(message == "Activation succeeded.", Popup<TpuPopupMessage>() != null);
 			Assert.Equal("op", m_Controller.UAS.User);
