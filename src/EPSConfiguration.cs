@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using DRAVEVIO.Robotics.Paint.Controller.IRC5;
 using DRAVEVIO.Robotics.Paint.IO.FileServices;
@@ -16,15 +15,13 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Screens.EPS
     /// </summary>
     private static string GetPSCFile(uint unitNo)
     {
-      string pscFile = string.Empty;
       try {
         DRAVEVIO.Robotics.Paint.Controller.IRC5.Controller controller = TPU.Controller.GetController();
-        string controlsmod = controller.TranslatePath("%SYSTEM%");
-        string fileName = string.Format("{0}/internal/OPTIONS/PSC/psc_user_{1}.sxml", controlsmod, unitNo);
+        string systemPath = controller.TranslatePath("%SYSTEM%");
+        string fileName = string.Format("{0}/internal/OPTIONS/PSC/psc_user_{1}.sxml", systemPath, unitNo);
 
         byte[] fileBuffer = controller.FileServices.GetBytes(fileName);
-        pscFile = System.Text.Encoding.UTF8.GetString(fileBuffer, 0, fileBuffer.Length);
-        return pscFile;
+        return System.Text.Encoding.UTF8.GetString(fileBuffer, 0, fileBuffer.Length);
       }
       catch (Exception) {
         throw;
@@ -41,8 +38,7 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Screens.EPS
         XDocument pscXML = XDocument.Parse(pscFile);
         // Seal is looked up in the root's default namespace, so an unqualified name would not
         // match a namespaced file.
-        IEnumerable<XElement> searchResult = from el in pscXML.Descendants(pscXML.Root.GetDefaultNamespace() + "Seal") select el;
-        XElement element = searchResult.FirstOrDefault();
+        XElement element = pscXML.Descendants(pscXML.Root.GetDefaultNamespace() + "Seal").FirstOrDefault();
         if (element != null && element.HasAttributes) {
           return element.Attribute("CheckSum").Value;
         }
