@@ -74,7 +74,7 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Screens.EPS
       }
     }
 
-		private void UpdateUI(UnitStatus[] unitStatusArrayList)
+		private void UpdateUI(UnitStatus[] unitStatuses)
 		{
 			try {
 				// All rows below the header are rebuilt on each poll. The Tag holds the unit so
@@ -82,7 +82,7 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Screens.EPS
 				this.gridSafetyItems.Items.TruncRows(gridSafetyItems.RowsHeader);
 
 				int newRow;
-				foreach (UnitStatus unitStatus in unitStatusArrayList) {
+				foreach (UnitStatus unitStatus in unitStatuses) {
 					newRow = gridSafetyItems.Items.AddRow() - 1;
 					this.gridSafetyItems.Items[0, newRow].Text = unitStatus.ID.ToString();
 					this.gridSafetyItems.Items[0, newRow].Tag = unitStatus;
